@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Code.IPlug;
 using Code.IPlug.Entity;
-using Plug.Article;
 
 namespace Code.DAL
 {
@@ -15,9 +14,9 @@ namespace Code.DAL
         /// </summary>
         public static List<Code.IPlug.Entity.Article> Articles()
         {
-            // The provider comes from PlugFactory on every call, so no article source is cached
+            // The provider comes from Factory on every call, so no article source is cached
             // here.
-            IArticles iar = PlugFactory.Articles();
+            IArticles iar = Factory.Articles();
             // The list returned is whatever the plugin supplies, passed back unchanged.
             return iar.GetArticles();
         }
