@@ -70,8 +70,7 @@ namespace Code.DAL
                     // Type is emitted verbatim as a DbType member name, so it must already match a
                     // DbType enum name for the generated code to compile.
                     SQLend.Append("].DbType= DbType.");
-                    string dbType = list[i].Type;
-                    SQLend.Append(dbType + ";");
+                    SQLend.Append(list[i].Type + ";");
                     SQLend.Append("\r\n\tpars[");
                     SQLend.Append(i);
                     SQLend.Append("].Size = " + list[i].Length + ";");
