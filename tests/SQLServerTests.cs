@@ -26,12 +26,12 @@ namespace Code.Tests
                 + name.Substring(0, 1).ToUpper() + name.Substring(1) + ";";
         }
 
-        private const string Columns = "\r\n\r\n\tSqlParameter[] pars = new SqlParameter[3];";
+        private const string ParsArray = "\r\n\r\n\tSqlParameter[] pars = new SqlParameter[3];";
 
         [Fact]
         public void GetInsert_BuildsFromTheTablesColumns()
         {
-            Assert.Equal("\tstring tsql=\"insert into User(id,name,birthday) values(@id,@name,@birthday)\";" + Columns
+            Assert.Equal("\tstring tsql=\"insert into User(id,name,birthday) values(@id,@name,@birthday)\";" + ParsArray
                 + "\r\n\tUser user= new User();" + Pars(0, "id", "Int32", 0) + Pars(1, "name", "AnsiString", 50)
                 + Pars(2, "birthday", "DateTime", 0), GetSQLServerTSQL.GetInsert("codedb", "user"));
         }
@@ -39,7 +39,7 @@ namespace Code.Tests
         [Fact]
         public void GetUpdate_BuildsFromTheTablesColumns()
         {
-            Assert.Equal("\tstring tsql=\"update User set id=@id,name=@name,birthday=@birthday\";" + Columns
+            Assert.Equal("\tstring tsql=\"update User set id=@id,name=@name,birthday=@birthday\";" + ParsArray
                 + Pars(0, "id", "Int32", 0) + Pars(1, "name", "AnsiString", 50) + Pars(2, "birthday", "DateTime", 0),
                 GetSQLServerTSQL.GetUpdate("codedb", "user"));
         }
